@@ -1,0 +1,84 @@
+using UnityEngine;
+
+public class BuyFullVersion : MonoBehaviour {
+
+	void Awake()
+	{
+		Destroy (this.gameObject);
+	}
+
+	// Use this for initialization
+	void Start () {
+		
+		if (Utils.premiumVersion == true)
+			gameObject.SetActive(false);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		
+		// Only the first touch is read, tested against the renderer bounds centred on the
+		// transform position.
+		if (Input.touchCount > 0) {
+			
+			Vector3 tch = Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position);
+			
+			Rect rect2 = new Rect (gameObject.transform.position.x - gameObject.renderer.bounds.size.x / 2, gameObject.transform.position.y - gameObject.renderer.bounds.size.y / 2, gameObject.renderer.bounds.size.x, gameObject.renderer.bounds.size.y);
+			
+			if (rect2.Contains (tch)) {
+				
+				if (Input.GetTouch (0).phase == TouchPhase.Ended) {
+					ClickedButton ();
+					
+				} else if (Input.GetTouch (0).phase == TouchPhase.Began) {
+					
+					ButtonDown ();
+					
+				}
+				
+			} else {
+				// Leaving the box cancels the pending press.
+				if (Input.GetTouch (0).phase == TouchPhase.Ended
+				    || Input.GetTouch (0).phase == TouchPhase.Moved) {
+					
+					TouchEndedOut ();
+				}
+				
+			}
+			
+		}
+	}
+	
+	public Color normalColor;
+	public Color hoverColor;
+	bool btnClickActive = false;
+	
+	void ButtonDown()
+	{
+		
+		(renderer as SpriteRenderer).color = hoverColor;
+		btnClickActive = true;
+		
+	}
+	void TouchEndedOut()
+	{
+		
+		(renderer as SpriteRenderer).color = normalColor;
+		btnClickActive = false;
+		
+	}
+	
+	void ClickedButton()
+	{
+		// A release only counts after a Began on the button with no exit since.
+		if (btnClickActive == false)
+			return;
+		
+		
+		// Opens the same BuyPremium scene as the ad-free button.
+		Application.LoadLevel ("BuyPremium");
+		
+		btnClickActive = false;
+	}
+}

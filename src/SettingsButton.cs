@@ -1,0 +1,73 @@
+using UnityEngine;
+
+public class SettingsButton : MonoBehaviour {	
+
+	// Use this for initialization
+	void Start ()
+	{
+		(renderer as SpriteRenderer).color = normalColor;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+
+		// Only the first touch is read, tested against the renderer bounds centred on the
+		// transform position.
+		if (Input.touchCount > 0) {
+
+			Vector3 tch = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+			
+			Rect rect2 = new Rect(gameObject.transform.position.x - gameObject.renderer.bounds.size.x/2,gameObject.transform.position.y - gameObject.renderer.bounds.size.y/2,gameObject.renderer.bounds.size.x,gameObject.renderer.bounds.size.y);
+			
+			if (rect2.Contains(tch))
+			{
+				
+				if(Input.GetTouch (0).phase == TouchPhase.Ended) 
+				{	
+					ClickedButton();
+					
+				} else if(Input.GetTouch (0).phase == TouchPhase.Began) {
+
+					ButtonDown();
+
+				}
+				
+			}else{
+				if(Input.GetTouch (0).phase == TouchPhase.Ended
+				   || Input.GetTouch (0).phase == TouchPhase.Moved) {
+					
+					TouchEndedOut();
+				} 
+			}
+			
+		}
+	}
+	
+	public Color normalColor;
+	public Color hoverColor;
+	bool clickAccept = false;
+	
+	void ButtonDown()
+	{
+		(renderer as SpriteRenderer).color = hoverColor;
+		clickAccept = true;
+
+	}
+	void TouchEndedOut()
+	{
+		(renderer as SpriteRenderer).color = normalColor;
+		clickAccept = false;
+
+	}
+	
+	void ClickedButton()
+	{
+		// A release only counts after a Began on the button with no exit since.
+		if (clickAccept == false)
+			return;
+
+		Application.LoadLevel ("Settings");
+
+	}
+}
