@@ -6,11 +6,6 @@ public enum GameStates {
 	Settings
 }
 
-public enum SettingsState {
-	Settings,
-	Credits
-}
-
 public enum MimicComponents {
 	textMeshAlpha
 }
