@@ -139,7 +139,7 @@ public class Levels {
 			switcher.sceneID = 38;
 			break;
 		case 33:
-			switcher.sceneID = 9;
+			switcher.sceneID = 29;
 			break;
 		case 34:
 			switcher.sceneID = 14;
