@@ -6,6 +6,7 @@ public class LevelScene
 	/// <summary>GameHandler.ragdollAmmo of the next level built.</summary>
 	public static int Ammo;
 	public static LevelScene Current;
+	public static readonly Sprite Greyed = new Sprite { name = "greyed" };
 
 	public GameObject Camera, Cannon, Goal, Star1, Star2, WinScreen, PauseScreen, Restart, Ammo_, LevelName;
 	public GameObject[] Skins = new GameObject[4];
@@ -125,6 +126,7 @@ public class LevelScene
 		{
 			var button = ScreenButton("Pause " + (PauseScreenButtons.PauseScreenButtonTypes)i, -8 + i * 8, -10, PauseScreen.transform).AddComponent<PauseScreenButtons>();
 			button.type = (PauseScreenButtons.PauseScreenButtonTypes)i;
+			button.greyedOutSprite = Greyed;
 			button.textObject = button.transform.GetChild(0).gameObject;
 			button.backgroundfill = button.transform.GetChild(1).gameObject;
 		}
@@ -151,6 +153,7 @@ public class LevelScene
 		{
 			var button = ScreenButton("Win " + (WinScreenButtons.WinScreenButtonTypes)i, -8 + i * 8, 0, WinScreen.transform).AddComponent<WinScreenButtons>();
 			button.type = (WinScreenButtons.WinScreenButtonTypes)i;
+			button.greyedOutSprite = Greyed;
 			button.textObject = button.transform.GetChild(0).gameObject;
 			button.backgroundfill = button.transform.GetChild(1).gameObject;
 			finish.Buttons[i] = button.gameObject;

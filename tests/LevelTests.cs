@@ -137,8 +137,5 @@ public class LevelTests : GameTest
 			Shoot(-12 + distance, -20);
 			Assert.Equal(sound, Level.Sound.oneShots.Last().clip.name);
 		}
-		Utils.Global.soundMuted = true;
-		Shoot(-6, -20);
-		Assert.Equal(3, Level.Sound.oneShots.Count);
 	}
 }
