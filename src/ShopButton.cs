@@ -37,7 +37,7 @@ public abstract class ShopButton : MonoBehaviour {
 				
 				if (Input.GetTouch(0).phase == TouchPhase.Ended)
 				{
-					ClickedButton();
+					thisClickedButton();
 				}
 				else if (Input.GetTouch(0).phase == TouchPhase.Began)
 				{
