@@ -31,6 +31,7 @@ public abstract class GameTest
 		Utils.Shop.supermanSkin = Utils.Shop.fatmanSkin = Utils.Shop.skinnymanSkin = false;
 		Utils.Ingame.InitLevel(0);
 		Utils.Ingame.spawnedBubbles = 0;
+		LevelScene.Ammo = 0;
 	}
 
 	protected static T Make<T>(string name, float x = 0, float y = 0, float size = 1) where T : Component, new()

@@ -106,7 +106,6 @@ public class LevelTests : GameTest
 		Assert.Equal(0, Utils.Ingame.currentShotStrength);
 		Assert.Equal("2", Level.Ammo_.GetComponent<TextMesh>().text);
 		Assert.Equal("shot hard", Level.Sound.oneShots.Last().clip.name);
-		LevelScene.Ammo = 0;
 	}
 
 	[Fact]
@@ -125,7 +124,6 @@ public class LevelTests : GameTest
 		Shoot(-6, -14);
 		Assert.Equal(1, Utils.Ingame.shotRagdolls);
 		Assert.Equal(Utils.Colors.INACTIVERED, Level.Ammo_.GetComponent<TextMesh>().color);
-		LevelScene.Ammo = 0;
 	}
 
 	[Fact]
