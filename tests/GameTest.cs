@@ -33,12 +33,4 @@ public abstract class GameTest
 		Utils.Ingame.spawnedBubbles = 0;
 		LevelScene.Ammo = 0;
 	}
-
-	protected static T Make<T>(string name, float x = 0, float y = 0, float size = 1) where T : Component, new()
-	{
-		var g = new GameObject(name);
-		g.transform.position = new Vector3(x, y, 0);
-		g.transform.localScale = new Vector3(size, size, 1);
-		return g.AddComponent<T>();
-	}
 }

@@ -35,7 +35,7 @@ public class LevelScene
 		return g;
 	}
 
-	static GameObject Sprite(string name, float x, float y, float size, Transform parent = null)
+	public static GameObject Sprite(string name, float x, float y, float size, Transform parent = null)
 	{
 		GameObject g = Make(name, x, y, size, parent);
 		g.AddComponent<SpriteRenderer>();

@@ -4,17 +4,7 @@ using Xunit;
 
 public class SettingsShopTests : GameTest
 {
-	static GameObject Sprite(string name, float x, float y, Transform parent = null)
-	{
-		var g = new GameObject(name);
-		g.transform.parent = parent;
-		g.transform.position = new Vector3(x, y, 0);
-		g.transform.localScale = new Vector3(2, 2, 1);
-		g.AddComponent<SpriteRenderer>();
-		return g;
-	}
-
-	static T Button<T>(string name, float x, float y, Transform parent = null) where T : Component, new() => Sprite(name, x, y, parent).AddComponent<T>();
+	static T Button<T>(string name, float x, float y, Transform parent = null) where T : Component, new() => LevelScene.Sprite(name, x, y, 2, parent).AddComponent<T>();
 
 	/// <summary>The host's scenes: the menu, and the settings and shop scenes as they hold their objects.</summary>
 	static void Scenes(string scene)
@@ -32,10 +22,10 @@ public class SettingsShopTests : GameTest
 			{
 				var box = Button<SettingsCheckboxButton>(name, 0, y);
 				box.type = type;
-				box.checkBox = Sprite(name + " check", 0, y, box.transform);
+				box.checkBox = LevelScene.Sprite(name + " check", 0, y, 2, box.transform);
 			}
 			var mute = Button<MuteButton>("Mute", 0, -2);
-			mute.crossedGameObject = Sprite("Crossed", 0, -2, mute.transform);
+			mute.crossedGameObject = LevelScene.Sprite("Crossed", 0, -2, 2, mute.transform);
 			mute.crossedSprite = new Sprite { name = "crossed" };
 			Button<CreditsButton>("Credits", 0, -8);
 			Button<CreditsButton>("Credits back", 50, -8);
