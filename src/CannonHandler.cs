@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On the object named "Cannon". While a touch is down the cannon aims at it and the shot strength
-/// follows the touch's distance; the release fires a stickman of the selected skin.
+/// On the object named "Cannon". While a touch that began on the cannon is down the cannon aims at it
+/// and the shot strength follows the touch's distance; its release fires a stickman of the selected skin.
 /// </summary>
 public class CannonHandler : MonoBehaviour {
 
@@ -18,6 +18,7 @@ public class CannonHandler : MonoBehaviour {
 	public float shotSpeed = 3f;
 
 	private InLevelSoundHandler soundHandler;
+	private bool touchBeganOnCannon;
 
 	void Start () {
 		soundHandler = Camera.main.transform.FindChild("ContinuedIngameUI").transform.FindChild("SoundHandler").GetComponent<InLevelSoundHandler>();
@@ -28,13 +29,24 @@ public class CannonHandler : MonoBehaviour {
 			return;
 
 		Touch touch = Input.GetTouch(0);
-		Vector3 aim = Camera.main.ScreenToWorldPoint(touch.position) - transform.position;
+		Vector3 position = Camera.main.ScreenToWorldPoint(touch.position);
+		// A tap elsewhere (on a button) neither aims nor fires. The hit area is the sprite bounds
+		// centred on the transform, as the buttons test it.
+		if(touch.phase == TouchPhase.Began)
+			touchBeganOnCannon = new Rect(transform.position.x - renderer.bounds.size.x/2, transform.position.y - renderer.bounds.size.y/2,
+			                              renderer.bounds.size.x, renderer.bounds.size.y).Contains(position);
+		if(!touchBeganOnCannon)
+			return;
+
+		Vector3 aim = position - transform.position;
 		transform.rotation = Quaternion.Euler(new Vector3(0, 0, Mathf.Atan2(aim.y, aim.x) * Mathf.Rad2Deg));
 		// Whole units, at most 10, as the strength bars count them.
 		Utils.Ingame.currentShotStrength = (int)Mathf.Min(Mathf.Sqrt(aim.x * aim.x + aim.y * aim.y), 10);
 
-		if(touch.phase == TouchPhase.Ended)
+		if(touch.phase == TouchPhase.Ended) {
+			touchBeganOnCannon = false;
 			Fire();
+		}
 	}
 
 	/// <summary>

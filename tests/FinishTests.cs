@@ -135,12 +135,14 @@ public class FinishTests : GameTest
 	public void RestartButtonReloadsTheLevelKeepingTheCannonsAngle()
 	{
 		StartDisplay(3);
+		Vector2 aim = Camera.main.WorldToScreenPoint(new Vector3(-6, -14, 0));
+		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Began);
+		Host.Touch(aim, TouchPhase.Ended);
 		Host.Tap(Level.Restart);
-		float angle = Level.Cannon.transform.localRotation.eulerAngles.z;
-		Assert.NotEqual(0f, angle);
+		Assert.Equal(1, Utils.Ingame.shotRagdolls);
 		Engine.Run(2);
 		Assert.Equal("Level1", Engine.LoadedLevelName);
-		Assert.Equal(angle, Level.Cannon.transform.localRotation.eulerAngles.z, 3);
+		Assert.Equal(45f, Level.Cannon.transform.localRotation.eulerAngles.z, 3);
 	}
 
 	[Fact]

@@ -161,7 +161,7 @@ public class LevelScene
 		WinScreen.SetActive(false);
 		game.winningScreen = WinScreen;
 
-		Cannon = Make("Cannon", -12, -20, 2);
+		Cannon = Sprite("Cannon", -12, -20, 2);
 		var cannon = Cannon.AddComponent<CannonHandler>();
 		cannon.stickmanSkins = Skins;
 		cannon.strengthIndicators = bars;

@@ -10,11 +10,11 @@ public class LevelTests : GameTest
 
 	static Vector2 Screen(float x, float y) => Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
 
-	/// <summary>A touch held at a world point for a few frames, then released there.</summary>
+	/// <summary>A press on the cannon, a drag to a world point, a release there.</summary>
 	static void Shoot(float x, float y)
 	{
-		Host.Touch(Screen(x, y), TouchPhase.Began);
-		Host.Touch(Screen(x, y), TouchPhase.Stationary);
+		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Began);
+		Host.Touch(Screen(x, y), TouchPhase.Moved);
 		Host.Touch(Screen(x, y), TouchPhase.Ended);
 	}
 
@@ -88,7 +88,8 @@ public class LevelTests : GameTest
 		LevelScene.Start(1);
 		Assert.Equal("3", Level.Ammo_.GetComponent<TextMesh>().text);
 
-		Host.Touch(Screen(-6, -14), TouchPhase.Began);
+		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Began);
+		Host.Touch(Screen(-6, -14), TouchPhase.Moved);
 		Host.Touch(Screen(-6, -14), TouchPhase.Stationary);
 		Assert.Equal(8, Utils.Ingame.currentShotStrength);
 		Assert.Equal(45f, Level.Cannon.transform.eulerAngles.z, 2);
@@ -124,6 +125,18 @@ public class LevelTests : GameTest
 		Shoot(-6, -14);
 		Assert.Equal(1, Utils.Ingame.shotRagdolls);
 		Assert.Equal(Utils.Colors.INACTIVERED, Level.Ammo_.GetComponent<TextMesh>().color);
+	}
+
+	[Fact]
+	public void TouchThatBeganOffTheCannonNeitherAimsNorFires()
+	{
+		LevelScene.Start(1);
+		Host.Touch(Screen(-6, -20), TouchPhase.Began);
+		Host.Touch(Screen(-6, -14), TouchPhase.Moved);
+		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Ended);
+		Assert.Equal(0f, Level.Cannon.transform.eulerAngles.z);
+		Assert.Equal(0, Utils.Ingame.currentShotStrength);
+		Assert.Equal(0, Utils.Ingame.shotRagdolls);
 	}
 
 	[Fact]
