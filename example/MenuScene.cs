@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-/// <summary>The "Mainmenu" scene as the scene holds it; other scenes load empty (engine scenes are not written).</summary>
+/// <summary>The "Mainmenu" scene as the scene holds it.</summary>
 public static class MenuScene
 {
 	public static void Load(string scene)
@@ -19,7 +19,7 @@ public static class MenuScene
 		var background = new Sprite { name = "tile" };
 		for (int i = 1; i <= Utils.Global.maxLevel; i++)
 		{
-			GameObject tile = Sprite("Level " + i, -14 + (i - 1) % 5 * 7, 20 - (i - 1) / 5 * 11, 5);
+			GameObject tile = LevelScene.Sprite("Level " + i, -14 + (i - 1) % 5 * 7, 20 - (i - 1) / 5 * 11, 5);
 			var button = tile.AddComponent<LevelButton>();
 			button.displayID = i;
 			button.normalColor = Color.white;
@@ -48,15 +48,6 @@ public static class MenuScene
 		Button<RateButton>("Rate back", 6, 50).type = RateButton.PauseScreenButtonTypes.Back;
 	}
 
-	static GameObject Sprite(string name, float x, float y, float size)
-	{
-		var g = new GameObject(name);
-		g.transform.position = new Vector3(x, y, 0);
-		g.transform.localScale = new Vector3(size, size, 1);
-		g.AddComponent<SpriteRenderer>();
-		return g;
-	}
-
 	static GameObject Child(GameObject parent, string name, float x, float y)
 	{
 		var g = new GameObject(name);
@@ -66,5 +57,5 @@ public static class MenuScene
 		return g;
 	}
 
-	static T Button<T>(string name, float x, float y) where T : Component, new() => Sprite(name, x, y, 4).AddComponent<T>();
+	static T Button<T>(string name, float x, float y) where T : Component, new() => LevelScene.Sprite(name, x, y, 4).AddComponent<T>();
 }

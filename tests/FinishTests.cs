@@ -135,9 +135,7 @@ public class FinishTests : GameTest
 	public void RestartButtonReloadsTheLevelKeepingTheCannonsAngle()
 	{
 		StartDisplay(3);
-		Vector2 aim = Camera.main.WorldToScreenPoint(new Vector3(-6, -14, 0));
-		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Began);
-		Host.Touch(aim, TouchPhase.Ended);
+		Host.Shoot(-6, -14);
 		Host.Tap(Level.Restart);
 		Assert.Equal(1, Utils.Ingame.shotRagdolls);
 		Engine.Run(2);

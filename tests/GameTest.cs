@@ -31,6 +31,6 @@ public abstract class GameTest
 		Utils.Shop.supermanSkin = Utils.Shop.fatmanSkin = Utils.Shop.skinnymanSkin = false;
 		Utils.Ingame.InitLevel(0);
 		Utils.Ingame.spawnedBubbles = 0;
-		LevelScene.Ammo = 0;
+		LevelScene.Ammo = 10;
 	}
 }

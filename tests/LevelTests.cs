@@ -10,14 +10,6 @@ public class LevelTests : GameTest
 
 	static Vector2 Screen(float x, float y) => Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
 
-	/// <summary>A press on the cannon, a drag to a world point, a release there.</summary>
-	static void Shoot(float x, float y)
-	{
-		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Began);
-		Host.Touch(Screen(x, y), TouchPhase.Moved);
-		Host.Touch(Screen(x, y), TouchPhase.Ended);
-	}
-
 	[Fact]
 	public void LevelStartFitsTheCameraResetsTheLevelRestoresTheCannonAndShowsAnAd()
 	{
@@ -115,14 +107,14 @@ public class LevelTests : GameTest
 		LevelScene.Ammo = 1;
 		LevelScene.Start(1);
 		Utils.Ingame.pauseMenuActive = true;
-		Shoot(-6, -14);
+		Host.Shoot(-6, -14);
 		Utils.Ingame.pauseMenuActive = false;
 		Utils.Ingame.shootingAllowed = false;
-		Shoot(-6, -14);
+		Host.Shoot(-6, -14);
 		Assert.Equal(0, Utils.Ingame.shotRagdolls);
 		Utils.Ingame.shootingAllowed = true;
-		Shoot(-6, -14);
-		Shoot(-6, -14);
+		Host.Shoot(-6, -14);
+		Host.Shoot(-6, -14);
 		Assert.Equal(1, Utils.Ingame.shotRagdolls);
 		Assert.Equal(Utils.Colors.INACTIVERED, Level.Ammo_.GetComponent<TextMesh>().color);
 	}
@@ -145,7 +137,7 @@ public class LevelTests : GameTest
 		LevelScene.Start(1);
 		foreach (var (distance, sound) in new[] { (2.5f, "shot low"), (5.5f, "shot medium"), (9.5f, "shot hard") })
 		{
-			Shoot(-12 + distance, -20);
+			Host.Shoot(-12 + distance, -20);
 			Assert.Equal(sound, Level.Sound.oneShots.Last().clip.name);
 		}
 	}

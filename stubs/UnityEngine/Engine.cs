@@ -28,6 +28,8 @@ namespace UnityEngine
 		public static string LoadedLevelName;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
+		/// <summary>Every object of the run, inactive ones too, for the host to look at.</summary>
+		public static IEnumerable<GameObject> Objects => objects;
 		internal static readonly List<GameObject> pendingDestroy = new List<GameObject>();
 		internal static readonly List<Routine> routines = new List<Routine>();
 		internal static readonly List<string> levels = new List<string>();

@@ -4,7 +4,7 @@ using UnityEngine;
 public class LevelScene
 {
 	/// <summary>GameHandler.ragdollAmmo of the next level built.</summary>
-	public static int Ammo;
+	public static int Ammo = 10;
 	public static LevelScene Current;
 	public static readonly Sprite Greyed = new Sprite { name = "greyed" };
 
@@ -12,7 +12,7 @@ public class LevelScene
 	public GameObject[] Skins = new GameObject[4];
 	public AudioSource Sound;
 
-	/// <summary>The host's scene callback: "LevelN" builds scene N.</summary>
+	/// <summary>"LevelN" builds scene N.</summary>
 	public static void Load(string scene)
 	{
 		if (scene.StartsWith("Level"))
@@ -21,7 +21,7 @@ public class LevelScene
 
 	public static void Start(int sceneId)
 	{
-		Engine.BuildScene = Load;
+		Engine.BuildScene = Host.Load;
 		Application.LoadLevel("Level" + sceneId);
 		Engine.Run(2);
 	}
