@@ -102,10 +102,15 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void NoShotWhenOutOfAmmoPausedOrFinished()
+	public void NoShotWhenOutOfAmmoPausedFinishedOrFromATouchThatBeganOffTheCannon()
 	{
 		LevelScene.Ammo = 1;
 		LevelScene.Start(1);
+		Host.Touch(Screen(-6, -20), TouchPhase.Began);
+		Host.Touch(Screen(-6, -14), TouchPhase.Moved);
+		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Ended);
+		Assert.Equal(0f, Level.Cannon.transform.eulerAngles.z);
+		Assert.Equal(0, Utils.Ingame.currentShotStrength);
 		Utils.Ingame.pauseMenuActive = true;
 		Host.Shoot(-6, -14);
 		Utils.Ingame.pauseMenuActive = false;
@@ -117,18 +122,6 @@ public class LevelTests : GameTest
 		Host.Shoot(-6, -14);
 		Assert.Equal(1, Utils.Ingame.shotRagdolls);
 		Assert.Equal(Utils.Colors.INACTIVERED, Level.Ammo_.GetComponent<TextMesh>().color);
-	}
-
-	[Fact]
-	public void TouchThatBeganOffTheCannonNeitherAimsNorFires()
-	{
-		LevelScene.Start(1);
-		Host.Touch(Screen(-6, -20), TouchPhase.Began);
-		Host.Touch(Screen(-6, -14), TouchPhase.Moved);
-		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Ended);
-		Assert.Equal(0f, Level.Cannon.transform.eulerAngles.z);
-		Assert.Equal(0, Utils.Ingame.currentShotStrength);
-		Assert.Equal(0, Utils.Ingame.shotRagdolls);
 	}
 
 	[Fact]
