@@ -43,10 +43,8 @@ public class CannonHandler : MonoBehaviour {
 		// Whole units, at most 10, as the strength bars count them.
 		Utils.Ingame.currentShotStrength = (int)Mathf.Min(Mathf.Sqrt(aim.x * aim.x + aim.y * aim.y), 10);
 
-		if(touch.phase == TouchPhase.Ended) {
-			touchBeganOnCannon = false;
+		if(touch.phase == TouchPhase.Ended)
 			Fire();
-		}
 	}
 
 	/// <summary>
