@@ -19,13 +19,6 @@ public class LevelScene
 			Current = new LevelScene(int.Parse(scene.Substring(5)));
 	}
 
-	public static void Start(int sceneId)
-	{
-		Engine.BuildScene = Host.Load;
-		Application.LoadLevel("Level" + sceneId);
-		Engine.Run(2);
-	}
-
 	static GameObject Make(string name, float x, float y, float size, Transform parent = null)
 	{
 		var g = new GameObject(name);

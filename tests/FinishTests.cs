@@ -6,7 +6,7 @@ public class FinishTests : GameTest
 {
 	static LevelScene Level => LevelScene.Current;
 
-	static void StartDisplay(int display) => LevelScene.Start(Levels.GetLevelVariables(display).sceneID);
+	static void StartDisplay(int display) => Open("Level" + Levels.GetLevelVariables(display).sceneID);
 
 	static void Enter(GameObject target)
 	{

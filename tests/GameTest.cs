@@ -33,4 +33,12 @@ public abstract class GameTest
 		Utils.Ingame.spawnedBubbles = 0;
 		LevelScene.Ammo = 10;
 	}
+
+	/// <summary>Loads the scene as the host builds it and runs it past Start.</summary>
+	protected static void Open(string scene)
+	{
+		Engine.BuildScene = Host.Load;
+		Application.LoadLevel(scene);
+		Engine.Run(2);
+	}
 }

@@ -27,7 +27,7 @@ public class LevelObjectTests : GameTest
 	[Fact]
 	public void ButtonTogglesAndItsStampsRotorsMotorsAndGravityFollow()
 	{
-		LevelScene.Start(1);
+		Open("Level1");
 		GameObject button = LevelScene.Collider("Button", "Untagged", 0, 0, 2, true);
 		var trigger = button.AddComponent<ButtonTrigger>();
 		var rotor = Body("Rotor", 10, 0).AddComponent<RigidRotating>();
@@ -79,7 +79,7 @@ public class LevelObjectTests : GameTest
 	[Fact]
 	public void ButtonIgnoresTheSameBodyTwice()
 	{
-		LevelScene.Start(1);
+		Open("Level1");
 		GameObject button = LevelScene.Collider("Button", "Untagged", 0, 0, 2, true);
 		var trigger = button.AddComponent<ButtonTrigger>();
 		GameObject box = LevelScene.Collider("Box", "PhysicBox", 0, 5, 1, false);
@@ -214,7 +214,7 @@ public class LevelObjectTests : GameTest
 	public void StickmanBecomesABubbleThatTiltMovesAndASpikeFreesKeepingItsVelocity()
 	{
 		Utils.Shop.selectedSkin = 2;
-		LevelScene.Start(1);
+		Open("Level1");
 		Spawner(2);
 		var pose = new GameObject("Pose");
 		for (int i = 0; i < 2; i++)
@@ -249,7 +249,7 @@ public class LevelObjectTests : GameTest
 	[Fact]
 	public void SpawnerKeepsAtMostItsLimitOfBubbles()
 	{
-		LevelScene.Start(1);
+		Open("Level1");
 		Spawner(2);
 		Engine.Frame();
 		for (int i = 0; i < 3; i++)
@@ -263,7 +263,7 @@ public class LevelObjectTests : GameTest
 	[Fact]
 	public void FlyingBubbleRises()
 	{
-		LevelScene.Start(1);
+		Open("Level1");
 		Spawner(2, true);
 		Engine.Frame();
 		Fire(0, 0);

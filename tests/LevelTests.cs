@@ -22,7 +22,7 @@ public class LevelTests : GameTest
 		Utils.Global.restoreCannonRot = true;
 		Utils.Global.prevCannonRot = 30;
 
-		LevelScene.Start(1);
+		Open("Level1");
 		Assert.Equal(17.7f / 0.5625f, Camera.main.orthographicSize, 3);
 		Assert.Equal(3, Levels.current.displayID);
 		Assert.False(Utils.Ingame.gameFinished);
@@ -45,14 +45,14 @@ public class LevelTests : GameTest
 		AdHandler ads = GameObject.Find("AdHandlerObject").GetComponent<AdHandler>();
 		Assert.Single(GameObject.FindGameObjectsWithTag("Untagged"), g => g.name == "AdHandlerObject");
 
-		LevelScene.Start(1);
+		Open("Level1");
 		Assert.Equal(0, ((InterstitialClient)ads.interstitial).shown);
 	}
 
 	[Fact]
 	public void LevelNameTypesAndClearsAndGuiPinsToTheScreensEdges()
 	{
-		LevelScene.Start(1);
+		Open("Level1");
 		var pinned = new GameObject("Pinned").AddComponent<SetGUIPosition>();
 		pinned.fromLeft = pinned.fromBottom = true;
 		pinned.distanceHorizontal = 2;
@@ -77,7 +77,7 @@ public class LevelTests : GameTest
 	{
 		LevelScene.Ammo = 3;
 		Utils.Shop.selectedSkin = 2;
-		LevelScene.Start(1);
+		Open("Level1");
 		Assert.Equal("3", Level.Ammo_.GetComponent<TextMesh>().text);
 
 		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Began);
@@ -105,7 +105,7 @@ public class LevelTests : GameTest
 	public void NoShotWhenOutOfAmmoPausedFinishedOrFromATouchThatBeganOffTheCannon()
 	{
 		LevelScene.Ammo = 1;
-		LevelScene.Start(1);
+		Open("Level1");
 		Host.Touch(Screen(-6, -20), TouchPhase.Began);
 		Host.Touch(Screen(-6, -14), TouchPhase.Moved);
 		Host.Touch(Host.OnScreen(Level.Cannon), TouchPhase.Ended);
@@ -127,7 +127,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void ShotSoundFollowsTheStrengthByThirds()
 	{
-		LevelScene.Start(1);
+		Open("Level1");
 		foreach (var (distance, sound) in new[] { (2.5f, "shot low"), (5.5f, "shot medium"), (9.5f, "shot hard") })
 		{
 			Host.Shoot(-12 + distance, -20);

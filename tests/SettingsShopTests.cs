@@ -3,13 +3,6 @@ using Xunit;
 
 public class SettingsShopTests : GameTest
 {
-	static void Open(string scene)
-	{
-		Engine.BuildScene = Host.Load;
-		Application.LoadLevel(scene);
-		Engine.Run(2);
-	}
-
 	static void Tap(string name)
 	{
 		Host.Tap(GameObject.Find(name));
