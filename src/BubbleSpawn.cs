@@ -50,7 +50,7 @@ public class BubbleSpawn : MonoBehaviour {
 			//lock spawnability -> so it isnt spawned twice
 			coll.gameObject.transform.parent.GetComponent<StickmanHandler>().bodySpawnedBubble=true;
 
-			GameObject tempBubb = new GameObject();
+			GameObject tempBubb;
 			//spawn right bubble
 			if(keepVelocity)
 				tempBubb  = (GameObject)GameObject.Instantiate(bubble,coll.gameObject.transform.position,Quaternion.identity);

@@ -115,6 +115,8 @@ public class LevelButton : MonoBehaviour {
 		if(isGreyed)
 			return;
 		((SpriteRenderer)renderer).color = normalColor;
+		if(Utils.Mainmenu.tappedLevelButton == displayID)
+			Utils.Mainmenu.tappedLevelButton = 0;
 	}
 
 	void ClickedButton()
@@ -128,6 +130,7 @@ public class LevelButton : MonoBehaviour {
 			((SpriteRenderer)renderer).color = normalColor;
 			return;
 		}
+		Utils.Mainmenu.tappedLevelButton = 0;
 		Application.LoadLevel("Level"+Levels.GetLevelVariables(displayID).sceneID);
 	}
 }

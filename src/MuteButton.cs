@@ -78,6 +78,7 @@ public class MuteButton : MonoBehaviour {
 		if(!clickAccept) {
 			return;
 		}
+		clickAccept = false;
 		
 		Utils.Global.musicMuted = !Utils.Global.musicMuted;
 		Settings.Save();

@@ -68,6 +68,7 @@ public class PauseScreenButtons : MonoBehaviour {
 		((SpriteRenderer)renderer).color = new Color(((SpriteRenderer)renderer).color.r, ((SpriteRenderer)renderer).color.g, ((SpriteRenderer)renderer).color.b, currOpacity);
 		((SpriteRenderer)backgroundfill.renderer).color = new Color(((SpriteRenderer)backgroundfill.renderer).color.r, ((SpriteRenderer)backgroundfill.renderer).color.g, ((SpriteRenderer)backgroundfill.renderer).color.b, currOpacity / 2);
 		textObject.renderer.material.color = new Color(textObject.renderer.material.color.r, textObject.renderer.material.color.g, textObject.renderer.material.color.b, currOpacity);
+		textObject.transform.GetChild(0).renderer.material.color = new Color(textObject.transform.GetChild(0).renderer.material.color.r, textObject.transform.GetChild(0).renderer.material.color.g, textObject.transform.GetChild(0).renderer.material.color.b, currOpacity);
 	}
 	
 	void Update() {

@@ -83,7 +83,7 @@ void ClickedButton()
 		// y=0 is maxPos, the top of the level list.
 		Camera.main.transform.position = new Vector3(0,0,-10);
 		// Opens the game's store page through a market link.
-		Application.OpenURL("market://details?id=com.sampledev.StickManPh/");
+		Application.OpenURL("market://details?id=com.sampledev.StickManPh");
 		break;
 	case PauseScreenButtonTypes.Back:
 		Camera.main.GetComponent<MainmenuHandler>().scrollingLocked=false;

@@ -4,8 +4,6 @@ public class RateButtonSettings : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		gameObject.SetActive (false);
-
 		if (Utils.Global.alreadyRated == true) {
 			gameObject.SetActive (false);
 		}

@@ -58,6 +58,7 @@ public class ShopHandler : MonoBehaviour {
 		
 		if (Input.GetKey(KeyCode.Escape))
 		{
+			Utils.Shop.Save();
 			Application.LoadLevel("Mainmenu");
 		}
 		

@@ -19,7 +19,7 @@ public class StampObject : MonoBehaviour {
 		// startPos on y.
 		if(connectedButton != null && connectedButton.GetComponent<ButtonTrigger>().isTriggered != desiredButtonState )
 		{
-			if((transform.position.y < startPos.y && pointDelta.y > 0) || (transform.position.y > startPos.y && pointDelta.y < 0) )
+			if((transform.localPosition.y < startPos.y && pointDelta.y > 0) || (transform.localPosition.y > startPos.y && pointDelta.y < 0) )
 			{
 			}
 			else
@@ -62,7 +62,7 @@ public class StampObject : MonoBehaviour {
 		
 						// Only y decides when an end is passed, so with pointDelta.y of 0 the
 						// direction never flips.
-						if( (transform.position.y > point.y && pointDelta.y > 0) || (transform.position.y < point.y && pointDelta.y < 0) )
+						if( (transform.localPosition.y > point.y && pointDelta.y > 0) || (transform.localPosition.y < point.y && pointDelta.y < 0) )
 						{
 							if(toPoint == true)
 							{
@@ -70,7 +70,7 @@ public class StampObject : MonoBehaviour {
 								currBotWait = botWaitTime;
 							}
 						}
-						else if((transform.position.y < startPos.y && pointDelta.y > 0) || (transform.position.y > startPos.y && pointDelta.y < 0))
+						else if((transform.localPosition.y < startPos.y && pointDelta.y > 0) || (transform.localPosition.y > startPos.y && pointDelta.y < 0))
 						{
 							if(toPoint == false)
 							{

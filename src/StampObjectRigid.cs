@@ -38,7 +38,7 @@ public class StampObjectRigid : MonoBehaviour {
 		}
 	
 
-		if ((transform.position.y > point.y && pointDelta.y > 0) || (transform.position.y < point.y && pointDelta.y < 0)) {
+		if ((transform.localPosition.y > point.y && pointDelta.y > 0) || (transform.localPosition.y < point.y && pointDelta.y < 0)) {
 			
 			// waitBot keeps this from starting another MovePos on every frame the platform stays
 			// past the point.
@@ -50,7 +50,7 @@ public class StampObjectRigid : MonoBehaviour {
 				StartCoroutine(MovePos());
 			}
 		}
-		else if( (transform.position.y < startPos.y && pointDelta.y > 0) || (transform.position.y > startPos.y && pointDelta.y < 0))
+		else if( (transform.localPosition.y < startPos.y && pointDelta.y > 0) || (transform.localPosition.y > startPos.y && pointDelta.y < 0))
 		{
 			if(waitTop == false && toPoint == false)
 			{

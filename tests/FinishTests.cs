@@ -120,6 +120,8 @@ public class FinishTests : GameTest
 		Host.Back();
 		Assert.True(Level.PauseScreen.activeSelf);
 		Assert.True(Utils.Ingame.pauseMenuActive);
+		Engine.Run(25);
+		Assert.Equal(1f, GameObject.Find("Pause Restart shadow").GetComponent<Renderer>().material.color.a);
 		Host.Back();
 		Assert.False(Level.PauseScreen.activeSelf);
 		Host.Back();

@@ -40,8 +40,11 @@ public class LevelObjectTests : GameTest
 		gravity.indicatorArrow = new GameObject("Arrow");
 		var stamp = Body("Stamp", -5, 5).AddComponent<StampObject>();
 		var rigidStamp = Body("Rigid stamp", 5, 5).AddComponent<StampObjectRigid>();
+		var holder = new GameObject("Holder");
+		holder.transform.position = new Vector3(0, 10, 0);
 		foreach (dynamic s in new object[] { stamp, rigidStamp })
 		{
+			s.transform.parent = holder.transform;
 			s.connectedButton = button;
 			s.pointDelta = new Vector2(0, -4);
 			s.stampTime = s.backTime = 1f;
@@ -65,6 +68,11 @@ public class LevelObjectTests : GameTest
 		Assert.True(stamp.transform.position.y < stampY - 0.5f);
 		Assert.Equal(-4f, rigidStamp.rigidbody2D.velocity.y);
 		Assert.True(rigidStamp.transform.position.y < 5f);
+		Engine.Run(60);
+		stampY = stamp.transform.position.y;
+		Engine.Frame();
+		Assert.True(stamp.transform.position.y > stampY);
+		Assert.Equal(4f, rigidStamp.rigidbody2D.velocity.y);
 
 		GameObject other = LevelScene.Collider("Other box", "PhysicBox", 0, 5, 1, false);
 		MoveTo(box, 0, 8);

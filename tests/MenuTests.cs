@@ -109,7 +109,7 @@ public class MenuTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Utils_AlreadyRated"));
 
 		Host.Tap(GameObject.Find("Rate"));
-		Assert.StartsWith("market://", Engine.OpenedURL);
+		Assert.Equal("market://details?id=com.sampledev.StickManPh", Engine.OpenedURL);
 		Assert.Equal(0f, CameraY);
 		Assert.False(Camera.main.GetComponent<MainmenuHandler>().scrollingLocked);
 	}

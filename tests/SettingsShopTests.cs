@@ -17,7 +17,7 @@ public class SettingsShopTests : GameTest
 		Assert.True(music.isPlaying);
 		Assert.Equal(0.4f, music.volume);
 		Tap("Settings");
-		Assert.Null(GameObject.Find("Rate settings"));
+		Assert.NotNull(GameObject.Find("Rate settings"));
 
 		Tap("Music");
 		Assert.True(Utils.Global.musicMuted);
@@ -41,7 +41,9 @@ public class SettingsShopTests : GameTest
 		Assert.Equal("Mainmenu", Engine.LoadedLevelName);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Untagged"), g => g.name == "BackgroundMusic");
 		Assert.Same(music, GameObject.Find("BackgroundMusic").GetComponent<AudioSource>());
+		Utils.Global.alreadyRated = true;
 		Tap("Settings");
+		Assert.Null(GameObject.Find("Rate settings"));
 		Host.Back();
 		Engine.Run(2);
 		Assert.Equal("Mainmenu", Engine.LoadedLevelName);
