@@ -44,8 +44,8 @@ public static class MenuScene
 		Button<MainmenuToBuyPremium>("Premium", 4, 27).normalColor = Color.white;
 		Button<BuyAdfreeVersion>("Adfree", 12, 27).normalColor = Color.white;
 		Button<BuyFullVersion>("Full version", 12, 33).normalColor = Color.white;
-		Button<RateButton>("Rate", -6, 50).type = RateButton.PauseScreenButtonTypes.RateIt;
-		Button<RateButton>("Rate back", 6, 50).type = RateButton.PauseScreenButtonTypes.Back;
+		Button<RateButton>("Rate", -6, 50).type = RateButton.RateButtonTypes.RateIt;
+		Button<RateButton>("Rate back", 6, 50).type = RateButton.RateButtonTypes.Back;
 	}
 
 	static GameObject Child(GameObject parent, string name, float x, float y)

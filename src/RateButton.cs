@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class RateButton : MonoBehaviour {
 	
-	public enum PauseScreenButtonTypes { RateIt,Back}
+	public enum RateButtonTypes { RateIt,Back}
 
-	public PauseScreenButtonTypes type;
+	public RateButtonTypes type;
 	public Color normalColor;
 	public Color hoverColor;
 
@@ -78,14 +78,14 @@ void ClickedButton()
 
 	switch(type)
 	{
-	case PauseScreenButtonTypes.RateIt:
+	case RateButtonTypes.RateIt:
 		Camera.main.GetComponent<MainmenuHandler>().scrollingLocked=false;
 		// y=0 is maxPos, the top of the level list.
 		Camera.main.transform.position = new Vector3(0,0,-10);
 		// Opens the game's store page through a market link.
 		Application.OpenURL("market://details?id=com.sampledev.StickManPh");
 		break;
-	case PauseScreenButtonTypes.Back:
+	case RateButtonTypes.Back:
 		Camera.main.GetComponent<MainmenuHandler>().scrollingLocked=false;
 		Camera.main.transform.position = new Vector3(0,0,-10);
 		break;
