@@ -26,11 +26,11 @@ public class SetGUIPosition : MonoBehaviour {
 		
 		Vector2 res = new Vector2(Screen.width,Screen.height);
 
-		float fromLeftInt = 1;
-		if(fromLeft){fromLeftInt = -1;}
+		float fromLeftSign = 1;
+		if(fromLeft){fromLeftSign = -1;}
 
-		float fromBottomInt = 1;
-		if(fromBottom){fromBottomInt = -1;}
+		float fromBottomSign = 1;
+		if(fromBottom){fromBottomSign = -1;}
 
 		// A zero distance keeps the current coordinate on that axis; both zero leaves the position
 		// untouched.
@@ -38,13 +38,13 @@ public class SetGUIPosition : MonoBehaviour {
 		{
 			// Half screen width in world units is aspect times orthographic size, e.g. 1920x1080
 			// at size 5 gives 8.89; the distance then moves inward from that edge.
-			transform.position = new Vector3(camPos.x + (res.x/res.y)*camOrthoSize * fromLeftInt + (distanceHorizontal*scaleValue.x) * -fromLeftInt,camPos.y + camOrthoSize * fromBottomInt + (distanceVertical*scaleValue.y) * -fromBottomInt,10);
+			transform.position = new Vector3(camPos.x + (res.x/res.y)*camOrthoSize * fromLeftSign + (distanceHorizontal*scaleValue.x) * -fromLeftSign,camPos.y + camOrthoSize * fromBottomSign + (distanceVertical*scaleValue.y) * -fromBottomSign,10);
 		}else if(distanceHorizontal == 0 && distanceVertical != 0)
 		{
-			transform.position = new Vector3(transform.position.x,camPos.y + camOrthoSize * fromBottomInt + (distanceVertical*scaleValue.y) * -fromBottomInt,10);
+			transform.position = new Vector3(transform.position.x,camPos.y + camOrthoSize * fromBottomSign + (distanceVertical*scaleValue.y) * -fromBottomSign,10);
 		}else if(distanceHorizontal != 0 && distanceVertical==0)
 		{
-			transform.position = new Vector3(camPos.x + (res.x/res.y)*camOrthoSize * fromLeftInt + (distanceHorizontal*scaleValue.x) * -fromLeftInt,transform.position.y,10);
+			transform.position = new Vector3(camPos.x + (res.x/res.y)*camOrthoSize * fromLeftSign + (distanceHorizontal*scaleValue.x) * -fromLeftSign,transform.position.y,10);
 		}
 
 	}
