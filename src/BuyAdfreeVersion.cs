@@ -24,9 +24,9 @@ public class BuyAdfreeVersion : MonoBehaviour {
 			
 			Vector3 tch = Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position);
 			
-			Rect rect2 = new Rect (gameObject.transform.position.x - gameObject.renderer.bounds.size.x / 2, gameObject.transform.position.y - gameObject.renderer.bounds.size.y / 2, gameObject.renderer.bounds.size.x, gameObject.renderer.bounds.size.y);
+			Rect buttonRect = new Rect (gameObject.transform.position.x - gameObject.renderer.bounds.size.x / 2, gameObject.transform.position.y - gameObject.renderer.bounds.size.y / 2, gameObject.renderer.bounds.size.x, gameObject.renderer.bounds.size.y);
 			
-			if (rect2.Contains (tch)) {
+			if (buttonRect.Contains (tch)) {
 				
 				if (Input.GetTouch (0).phase == TouchPhase.Ended) {
 					ClickedButton ();
