@@ -24,7 +24,7 @@ public class GameHandler : MonoBehaviour {
 			GameObject.Find ("AdHandlerObject").GetComponent<AdHandler>().CheckForInterstitial();
 		
 		// Maps this scene to its display number; it stays 0 if no level 1–50 matches.
-		for(int i = 1; i <= 50; i++) {
+		for(int i = 1; i <= Utils.Global.maxLevel; i++) {
 			if(Levels.GetLevelVariables(i).sceneID == level) {
 				thedisplayID = Levels.GetLevelVariables(i).displayID;
 				break;

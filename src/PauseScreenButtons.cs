@@ -29,7 +29,7 @@ public class PauseScreenButtons : MonoBehaviour {
 	void OnEnable() {
 		currOpacity = 0.01f;
 		
-		for(int i = 1; i <= 50; i++) {
+		for(int i = 1; i <= Utils.Global.maxLevel; i++) {
 			if(Levels.GetLevelVariables(i).sceneID == Levels.current.sceneID) {
 				thedisplayID = Levels.GetLevelVariables(i).displayID;
 				break;
@@ -38,7 +38,7 @@ public class PauseScreenButtons : MonoBehaviour {
 		
 		// Next Level is greyed past level 50 or when the stars held are fewer than the next level
 		// requires.
-		if(thedisplayID +1 > 50 && type == PauseScreenButtonTypes.NextLevel) {
+		if(thedisplayID +1 > Utils.Global.maxLevel && type == PauseScreenButtonTypes.NextLevel) {
 			isGreyed = true;
 		}
 		print (Utils.Global.currentStars);

@@ -101,9 +101,9 @@ public class Utils {
 		
 		public static bool gameInitialized = false;
 		/// <summary>
-		/// The length matches maxLevel (50); keep the two in step.
+		/// Stars per level, indexed by display number minus 1.
 		/// </summary>
-		public static int[] levelStats = new int[50];
+		public static int[] levelStats = new int[maxLevel];
 		public const int maxLevel = 50;
 		public static bool alreadyRated = false;
 		

@@ -23,7 +23,7 @@ public class WinScreenButtons : MonoBehaviour {
 	int thedisplayID;
 	
 	void Start() {
-		for(int i = 1; i <= 50; i++) {
+		for(int i = 1; i <= Utils.Global.maxLevel; i++) {
 			if(Levels.GetLevelVariables(i).sceneID == Levels.current.sceneID) {
 				thedisplayID = Levels.GetLevelVariables(i).displayID;
 				break;
@@ -32,7 +32,7 @@ public class WinScreenButtons : MonoBehaviour {
 		
 		// Next Level is greyed past level 50 or when the stars held are fewer than the next level
 		// requires.
-		if(thedisplayID +1 > 50 && type == WinScreenButtonTypes.NextLevel) {
+		if(thedisplayID +1 > Utils.Global.maxLevel && type == WinScreenButtonTypes.NextLevel) {
 			isGreyed = true;
 		}
 		
