@@ -50,12 +50,8 @@ public class BubbleSpawn : MonoBehaviour {
 			//lock spawnability -> so it isnt spawned twice
 			coll.gameObject.transform.parent.GetComponent<StickmanHandler>().bodySpawnedBubble=true;
 
-			GameObject tempBubb;
 			//spawn right bubble
-			if(keepVelocity)
-				tempBubb  = (GameObject)GameObject.Instantiate(bubble,coll.gameObject.transform.position,Quaternion.identity);
-			else
-				tempBubb =(GameObject)GameObject.Instantiate(bubble,coll.gameObject.transform.position,Quaternion.identity);
+			GameObject tempBubb =(GameObject)GameObject.Instantiate(bubble,coll.gameObject.transform.position,Quaternion.identity);
 			
 
 			tempBubb.GetComponent<BubbleHandler>().isMoving = movingPossible;

@@ -13,7 +13,7 @@ public class GameHandler : MonoBehaviour {
 		
 		//Camera Adjust
 		var prevZoom = Camera.main.orthographicSize;
-		var widthRatio = (float)Screen.width / (float)Screen.height;
+		var widthRatio = (float)Screen.width / Screen.height;
 		
 		print (widthRatio);
 		// Fits the view to the screen's aspect ratio, keeping the scene's size minus 10 as an

@@ -31,7 +31,7 @@ public class MainmenuHandler : MonoBehaviour {
 	void Awake()
 	{
 		//get aspect ratio to properly set camera size
-		float aspectRatio = (float)Screen.width / (float) Screen.height;	//device
+		float aspectRatio = (float)Screen.width / Screen.height;	//device
 
 		print (aspectRatio);
 

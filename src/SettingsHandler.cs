@@ -8,7 +8,7 @@ public class SettingsHandler : MonoBehaviour {
 	void Awake () {
 
 		float standardCameraSize = Camera.main.orthographicSize;
-		float aspect = (float)Screen.width / (float)Screen.height;
+		float aspect = (float)Screen.width / Screen.height;
 
 		print (aspect);
 		// Fits a fixed width. At aspect 16/9 and a scene size of 10, the size becomes 17.7/1.78 ≈

@@ -39,7 +39,7 @@ public class ShopHandler : MonoBehaviour {
 	void Awake () {
 		float originalCameraSize = Camera.main.orthographicSize;
 		
-		float width = (float)Screen.width / (float)Screen.height;
+		float width = (float)Screen.width / Screen.height;
 		print(width);
 		
 		// The size shrinks as screens get wider. At 16:9 landscape (ratio 1.78) it is nearly
