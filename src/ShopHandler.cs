@@ -39,12 +39,12 @@ public class ShopHandler : MonoBehaviour {
 	void Awake () {
 		float originalCameraSize = Camera.main.orthographicSize;
 		
-		float width = (float)Screen.width / Screen.height;
-		print(width);
+		float widthRatio = (float)Screen.width / Screen.height;
+		print(widthRatio);
 		
 		// The size shrinks as screens get wider. At 16:9 landscape (ratio 1.78) it is nearly
 		// unchanged: -10 + 17.7/1.78 ≈ -0.04.
-		Camera.main.orthographicSize = (originalCameraSize - 10f) + (17.7f / width);
+		Camera.main.orthographicSize = (originalCameraSize - 10f) + (17.7f / widthRatio);
 	}
 	void Start () {	
 		// Restores the scroll height kept in Utils.Shop.lastPosition.
