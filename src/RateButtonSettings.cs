@@ -69,5 +69,6 @@ public class RateButtonSettings : MonoBehaviour {
 			return;
 
 		btnClickActive = false;
+		Application.OpenURL("market://details?id=com.sampledev.StickManPh");
 	}
 }

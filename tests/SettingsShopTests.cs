@@ -18,6 +18,8 @@ public class SettingsShopTests : GameTest
 		Assert.Equal(0.4f, music.volume);
 		Tap("Settings");
 		Assert.NotNull(GameObject.Find("Rate settings"));
+		Tap("Rate settings");
+		Assert.Equal("market://details?id=com.sampledev.StickManPh", Engine.OpenedURL);
 
 		Tap("Music");
 		Assert.True(Utils.Global.musicMuted);
